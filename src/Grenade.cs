@@ -4,7 +4,7 @@ using System.Collections;
 public class Grenade : MonoBehaviour {
 	public bool GrenadeBool=true;
 	public GameObject BombExplosion;
-	public int ExplosionWaite=3;
+	public int ExplosionWaite=2;
 	public AudioClip ExplosionSound;
 	// Use this for initialization
 	void Start () {
@@ -15,7 +15,7 @@ public class Grenade : MonoBehaviour {
 	void Update () {
 		// The flag makes this run once, arming the destroy and the coroutine together.
 		if(GrenadeBool){
-		// The object is gone at 2.1 seconds, before the explosion wait ends.
+		// The object is gone at 2.1 seconds, just after the explosion wait ends.
 		Destroy(gameObject,2.1f);
 			GrenadeBool=false;
 			StartCoroutine(hello());
@@ -23,7 +23,7 @@ public class Grenade : MonoBehaviour {
 	}
 	IEnumerator hello()
 	{
-		// Waits ExplosionWaite seconds, three by default, before the explosion spawns.
+		// Waits ExplosionWaite seconds, two by default, before the explosion spawns.
 		yield return new WaitForSeconds(ExplosionWaite);
 		GameObject Explosion = Instantiate(BombExplosion,transform.position,Quaternion.identity)as GameObject;
 		
