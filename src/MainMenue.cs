@@ -76,11 +76,12 @@ public class MainMenue : MonoBehaviour {
 	public float delayhello=0.2f;
 	void OnGUI(){
 		
-		// Timers count down in OnGUI, which can run several times a frame, so they drain faster
-		// than real time.
+		// OnGUI can run several times a frame, so timers count down in its repaint alone.
+		if(Event.current.type==EventType.Repaint){
 		delay-=Time.deltaTime;
 		ButtonDelay-=Time.deltaTime;
 		delayhello-=Time.deltaTime;
+		}
 		if(MainMenueBool)
 		{
 	// Back key on Android arrives as Escape and quits from the menu.
@@ -285,9 +286,10 @@ public class MainMenue : MonoBehaviour {
 		{
 			 GUI.Label(new Rect(Screen.width/1.4378947f, MissionLoackedY_Axis, Screen.width/17.075f,Screen.height/19.9f),"Mission Loacked" ,MissionLoacked);
 		
-				// The label climbs 1.5 pixels per OnGUI call until it passes about a quarter of
-				// the height, then resets and hides.
-				MissionLoackedY_Axis-=1.5f;
+				// The label climbs 75 pixels a second, in the repaint alone, until it passes about a
+				// quarter of the height, then resets and hides.
+				if(Event.current.type==EventType.Repaint)
+				MissionLoackedY_Axis-=75*Time.deltaTime;
 				if(MissionLoackedY_Axis>Screen.height/3.98f){}else{MissionLoackedY_Axis=Screen.height/1.99f;MissionLoackedBool=false;}
 			
 		}

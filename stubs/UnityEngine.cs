@@ -207,6 +207,14 @@ public static class Time {
 
 public enum KeyCode { Escape = 27 }
 
+// The host calls OnGUI once a frame, as its repaint.
+public enum EventType { Repaint }
+
+public class Event {
+	public static Event current = new();
+	public EventType type;
+}
+
 public static class Input {
 	public static bool GetKeyDown (KeyCode key) => Host.key == key;
 }
