@@ -18,14 +18,14 @@ public class Grenade : MonoBehaviour {
 		// The object is gone at 2.1 seconds, just after the explosion wait ends.
 		Destroy(gameObject,2.1f);
 			GrenadeBool=false;
-			StartCoroutine(hello());
+			StartCoroutine(Explode());
 		}
 	}
-	IEnumerator hello()
+	IEnumerator Explode()
 	{
 		// Waits ExplosionWaite seconds, two by default, before the explosion spawns.
 		yield return new WaitForSeconds(ExplosionWaite);
-		GameObject Explosion = Instantiate(BombExplosion,transform.position,Quaternion.identity)as GameObject;
+		Instantiate(BombExplosion,transform.position,Quaternion.identity);
 		
 	}
 	
