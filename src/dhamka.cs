@@ -21,7 +21,6 @@ public class dhamka : MonoBehaviour {
 			// Objects without a rigidbody are left alone.
 			if (other.rigidbody)
 			{
-				Vector3 pos = collisionEvents[i].intersection;
 				// Force is ten times the particle velocity, e.g. velocity (0,0,2) gives (0,0,20).
 				Vector3 force = collisionEvents[i].velocity * 10;
 				other.rigidbody.AddForce(force);

@@ -153,7 +153,7 @@ public class AudioSource : Component {
 
 public class ParticleSystem : Component {
 	public struct CollisionEvent {
-		public Vector3 intersection, velocity;
+		public Vector3 velocity;
 	}
 
 	// What the host hands over: this frame's collision events for each object.
