@@ -117,9 +117,7 @@ public class MainMenue : MonoBehaviour {
 			if(ButtonDelay<=0)
 			{
 			Survival.ArcadeStart=true;
-			Survival 
-			
-				.SurvivalStart=true;
+			Survival.SurvivalStart=true;
 			ArcadeBool=false;
 			MainMenueBool=false;
 			}	
