@@ -9,7 +9,7 @@ public class BombExplosionDestory : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Each frame reschedules destruction; the object goes five seconds after the last call.
+		// Called every frame, but the first call's timer wins: the object goes five seconds after its first update.
 		Destroy(gameObject,5.0f);
 	}
 }

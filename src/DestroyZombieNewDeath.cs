@@ -8,7 +8,7 @@ public class DestroyZombieNewDeath : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Called every frame, so the four second timer keeps being rescheduled.
+		// Called every frame, but the first call's timer wins: the object goes four seconds after its first update.
 		Destroy(this.gameObject,4.0f);
 	}
 }
