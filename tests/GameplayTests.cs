@@ -71,7 +71,7 @@ public class GameplayTests {
 		// More hits than dhamka's 16-slot buffer, and a wall with no Rigidbody.
 		particles.collisions[crate] = Enumerable.Repeat(hit, 20).ToArray();
 		particles.collisions[new GameObject("Wall")] = new[] { hit };
-		Host.Run(0.02f);
+		Host.Run(Time.deltaTime);
 		Assert.Equal(new Vector3(0, 0, 400), body.force);
 	}
 

@@ -95,13 +95,13 @@ public class MenuTests {
 	public void MissionLockedLabelClimbsFromHalfTheHeightThenHides () {
 		MainMenue menue = Program.MenuScene().GetComponent(typeof(MainMenue)) as MainMenue;
 		menue.MissionLoackedBool = true;
-		Host.Run(0.02f);
+		Host.Run(Time.deltaTime);
 		Assert.Contains("\"Mission Loacked\"", Host.drawn);
-		Assert.Equal(720 / 1.99f - 1.5f, MainMenue.MissionLoackedY_Axis);
-		Host.Run(119 * 0.02f);
+		Assert.Equal(Screen.height / 1.99f - 1.5f, MainMenue.MissionLoackedY_Axis);
+		Host.Run(119 * Time.deltaTime);
 		Assert.True(menue.MissionLoackedBool);
-		Host.Run(0.02f);
+		Host.Run(Time.deltaTime);
 		Assert.False(menue.MissionLoackedBool);
-		Assert.Equal(720 / 1.99f, MainMenue.MissionLoackedY_Axis);
+		Assert.Equal(Screen.height / 1.99f, MainMenue.MissionLoackedY_Axis);
 	}
 }
